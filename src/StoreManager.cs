@@ -12,15 +12,14 @@ public class StoreManager : MonoBehaviour {
 
 	public static void DeductCashAndUpdate(int amount)
 	{
-		int temp=GetCash();
+		int temp=PlayerPrefs.GetInt("CoinsHave",100);
 		temp-=amount;
-		// The summed value, including "TotalScore", is stored into "CoinsHave".
 		PlayerPrefs.SetInt("CoinsHave",temp);
 	}
 	
 	public static void AddCash(int amount)
 	{
-		int temp=GetCash();
+		int temp=PlayerPrefs.GetInt("CoinsHave",100);
 		temp+=amount;
 		PlayerPrefs.SetInt("CoinsHave",temp);
 	}

@@ -9,21 +9,32 @@ using Xunit;
 /// <summary>Starts the host afresh and types commands into it, as a player would.</summary>
 public static class Game
 {
-	public static string Play(params string[] commands)
+	/// <summary>A fresh start on the Menu; what it printed.</summary>
+	public static string Start()
+	{
+		return Capture(Player.Start);
+	}
+
+	/// <summary>What the commands printed; no script may have thrown.</summary>
+	public static string Do(params string[] commands)
+	{
+		return Capture(() => { foreach (string command in commands) Player.Run(command); });
+	}
+
+	static string Capture(Action action)
 	{
 		TextWriter console = Console.Out;
 		var output = new StringWriter();
 		Console.SetOut(output);
 		try
 		{
-			Player.Start();
-			foreach (string command in commands) Player.Run(command);
+			action();
 		}
 		finally
 		{
 			Console.SetOut(console);
 		}
 		Assert.Empty(Engine.Exceptions);
-		return output.ToString();
+		return output.ToString().Replace("\r\n", "\n");
 	}
 }

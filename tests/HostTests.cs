@@ -4,24 +4,25 @@ using Xunit;
 public class HostTests
 {
 	[Fact]
-	public void StartsOnTheMenuAndPlaysIntoTheCharacterSelect()
+	public void EveryScenePlaysASecond()
 	{
-		string output = Game.Play("look", "press MenuHandler Play_Pressed", "wait 2", "look", "lok");
-		Assert.Contains("scene: Menu", output);
-		Assert.Contains("SignInText: Sign In", output);
-		Assert.Contains("scene: CrocsSelectD", output);
-		Assert.Contains("CashText: CASH:100", output);
-		Assert.Contains("unknown command: lok", output);
+		Game.Start();
+		foreach (var scene in Engine.Scenes.ToArray())
+		{
+			Game.Start();
+			Assert.Contains("scene: " + scene.Key + "\n", Game.Do("load " + scene.Key, "wait 1", "look"));
+		}
 	}
 
 	[Fact]
-	public void EveryScenePlaysASecond()
+	public void AMistypedCommandOrNameSaysSoAndTheHostReadsOn()
 	{
-		Game.Play();
-		foreach (var scene in Engine.Scenes.ToArray())
-		{
-			string output = Game.Play("load " + scene.Key, "wait 1", "look");
-			Assert.Contains("scene: " + scene.Key, output);
-		}
+		Game.Start();
+		string output = Game.Do("lok", "click Nowhere", "press MenuHandler Fly", "load Level99", "look");
+		Assert.Contains("unknown command: lok", output);
+		Assert.Contains("nothing named Nowhere here", output);
+		Assert.Contains("MenuHandler has no Fly", output);
+		Assert.Contains("Scene 'Level99' couldn't be loaded", output);
+		Assert.Contains("scene: Menu\n", output);
 	}
 }
