@@ -164,7 +164,12 @@ public static class Player
 		GameObject camera = GameObject.FindWithTag("MainCamera");
 		if (camera != null) Console.WriteLine("camera at " + camera.transform.position);
 		GameObject player = GameObject.FindWithTag("Player");
-		if (player != null) Console.WriteLine(player.name + " at " + player.transform.position + ", heading " + Mathf.RoundToInt(player.transform.eulerAngles.y));
+		if (player != null)
+		{
+			Animation clips = player.GetComponent<Animation>();
+			string playing = clips == null ? "" : string.Concat(clips.Cast<AnimationState>().Where(s => clips.IsPlaying(s.name)).Select(s => ", playing " + s.name));
+			Console.WriteLine(player.name + " at " + player.transform.position + ", heading " + Mathf.RoundToInt(player.transform.eulerAngles.y) + playing);
+		}
 		foreach (GameObject go in Engine.Live.Where(g => g.activeInHierarchy))
 		{
 			string text = go.GetComponents<GUIText>().Where(t => t.enabled).Select(t => t.text)

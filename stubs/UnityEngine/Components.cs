@@ -2,6 +2,7 @@
 // and assets the scripts use. Nothing is rendered and no physics is simulated; sounds are printed
 // as "sound: NAME", what the player would hear.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -62,7 +63,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>Clips by name with lengths that the host sets; time advances by deltaTime x speed.</summary>
-	public class Animation : Behaviour
+	public class Animation : Behaviour, IEnumerable
 	{
 		readonly List<AnimationState> states = new List<AnimationState>();
 		/// <summary>Loop wraps a clip; any other mode stops it at its end and rewinds it.</summary>
@@ -71,6 +72,7 @@ namespace UnityEngine
 		public void AddClip(string clipName, float length) { states.Add(new AnimationState { name = clipName, length = length }); }
 
 		public AnimationState this[string clipName] { get { return states.FirstOrDefault(s => s.name == clipName); } }
+		public IEnumerator GetEnumerator() { return states.GetEnumerator(); }
 
 		public bool IsPlaying(string clipName) { AnimationState s = this[clipName]; return s != null && s.playing; }
 
