@@ -61,6 +61,7 @@ public class LevelTests
 		help = Game.Do("wait 1.1", "look");
 		Assert.Contains("picture HelpPop\n", help);
 		Assert.Equal(0f, Time.timeScale);
+		Assert.DoesNotContain("playing biteHigh", Game.Do("touch AttackButn", "look"));
 		Assert.DoesNotContain("picture HelpPop", Game.Do("click HelpOk", "look"));
 		Assert.Equal(1f, Time.timeScale);
 
@@ -90,6 +91,16 @@ public class LevelTests
 		Game.Do("press LevelComplete Next_Pressed", "wait 1.5");
 		Assert.Equal("Level15", Application.loadedLevelName);
 		Assert.Equal(15, PlayerPrefs.GetInt("Level"));
+	}
+
+	[Fact]
+	public void ReplayingAnEarlierLevelKeepsLaterOnesUnlocked()
+	{
+		StartLevel(3);
+		PlayerPrefs.SetInt("LevelsUnlocked", 10);
+		Game.Do("trigger Man Croc", "trigger Woman Croc", "trigger Shooter Croc", "wait 1.5");
+		Assert.Equal("LevelComplete", Application.loadedLevelName);
+		Assert.Equal(10, PlayerPrefs.GetInt("LevelsUnlocked"));
 	}
 
 	[Fact]

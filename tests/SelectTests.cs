@@ -36,6 +36,7 @@ public class SelectTests
 	public void BuyingWithCoinsUnlocksAndTooFewSlideTheStoreIn()
 	{
 		Game.Start();
+		PlayerPrefs.SetInt("TotalScore", 5000);
 		Game.Do("load CrocsSelectD", "wait 0.1", "press CrocodileSelect NextCroc", "press CrocodileSelect CheckCrocBuy", "wait 2.5");
 		Assert.Contains("Price1: BUY\n", Game.Do("look"));
 		Assert.Contains("Price1: BUY (off screen)\n", Game.Do("press StorePopup GetAwayPopUp", "wait 2.5", "look"));
@@ -44,7 +45,7 @@ public class SelectTests
 		string shown = Game.Do("press CrocodileSelect CheckCrocBuy", "look");
 		Assert.Equal("11000", PlayerPrefs.GetString("TotalUnlocked_Croc"));
 		Assert.Equal(300, PlayerPrefs.GetInt("CoinsHave"));
-		Assert.Contains("CashText: CASH:300\n", shown);
+		Assert.Contains("CashText: CASH:5300\n", shown);
 		Assert.Contains("picture PlayButton\n", shown);
 	}
 
@@ -91,6 +92,19 @@ public class SelectTests
 		Assert.Equal(3, PlayerPrefs.GetInt("Level"));
 		Assert.Contains("TaskText: TASK : Kill 3 people\n", Game.Do("wait 2.5", "look"));
 		Assert.Equal("Level3", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void LevelSelectStopsAtTheLastLevel()
+	{
+		Game.Start();
+		PlayerPrefs.SetInt("LevelsUnlocked", 15);
+		string shown = Game.Do("load LevelSelection", "click NextButton", "click NextButton", "click NextButton", "click NextButton",
+			"click NextButton", "click NextButton", "click NextButton", "click NextButton", "click NextButton", "click NextButton",
+			"click NextButton", "click NextButton", "click NextButton", "click NextButton", "click NextButton", "look");
+		Assert.DoesNotContain("picture NextButton", shown);
+		Game.Do("click HiddenSelector");
+		Assert.Equal(15, PlayerPrefs.GetInt("Level"));
 	}
 
 	[Fact]
