@@ -186,15 +186,15 @@ public static class Player
 	/// <summary>GUI pictures and texts stand in viewport units; UI elements in screen pixels.</summary>
 	static string Where(GameObject go)
 	{
-		Vector3 p = go.transform.position;
-		bool legacy = go.GetComponent<GUITexture>() != null || go.GetComponent<GUIText>() != null;
-		float width = legacy ? 1f : Screen.width, height = legacy ? 1f : Screen.height;
 		GUITexture texture = go.GetComponent<GUITexture>();
 		if (texture != null)
 		{
 			Rect r = texture.GetScreenRect();
 			return r.x < Screen.width && r.x + r.width > 0f && r.y < Screen.height && r.y + r.height > 0f ? "" : " (off screen)";
 		}
+		Vector3 p = go.transform.position;
+		bool legacy = go.GetComponent<GUIText>() != null;
+		float width = legacy ? 1f : Screen.width, height = legacy ? 1f : Screen.height;
 		return p.x >= 0f && p.x <= width && p.y >= 0f && p.y <= height ? "" : " (off screen)";
 	}
 
