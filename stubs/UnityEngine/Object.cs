@@ -96,8 +96,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>Active objects only.</summary>
-		public static GameObject Find(string name) { return Engine.Live.FirstOrDefault(g => g.name == name && g.activeInHierarchy); }
-		public static GameObject FindWithTag(string tag) { return Engine.Live.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy); }
+		public static GameObject Find(string name) { return Engine.objects.FirstOrDefault(g => Alive(g) && g.name == name && g.activeInHierarchy); }
+		public static GameObject FindWithTag(string tag) { return Engine.objects.FirstOrDefault(g => Alive(g) && g.tag == tag && g.activeInHierarchy); }
 
 		/// <summary>Calls the method, private ones too, on each script of this object; false when none has it.</summary>
 		public bool SendMessage(string methodName, object value = null)
