@@ -131,8 +131,9 @@ public static class Scenes
 
 	static void LevelSelect()
 	{
+		// LevelSelection slides the object it sits on, so it sits on the camera, as CamForTS does.
 		GameObject camera = Camera();
-		var select = With<LevelSelection>("LevelSelection");
+		var select = camera.AddComponent<LevelSelection>();
 		select.PrevButton = Tex("PrevButton", 0.02f, 0.45f);
 		select.NextButton = Tex("NextButton", 0.9f, 0.45f);
 		select.HiddenSelector = Tex("HiddenSelector", 0.19f, 0.2f);
@@ -141,7 +142,7 @@ public static class Scenes
 		select.Title = Tex("Title", 0.3f, 0.9f);
 		select.Back = Tex("Back", 0.02f, 0.88f);
 		select.Strip = Tex("Strip", 0f, 0.85f);
-		select.L = Enumerable.Range(1, 15).Select(i => Obj("LevelAnchor" + i, null, -10f * (i - 1), 0f, 0f).transform).ToArray();
+		select.L = Enumerable.Range(1, 15).Select(i => Obj("LevelAnchor" + i, null, -10f * (i - 1), 1f, -10f).transform).ToArray();
 		select.CamPos = camera.transform;
 		With<LevelSelectShow>("LevelSelectShow").Cash_Avail = Words("CashText", Canvas(), 500f, 350f);
 	}
@@ -273,7 +274,7 @@ public static class Scenes
 	static void SelectMe()
 	{
 		GameObject camera = Camera();
-		var select = With<SelectMe>("SelectMe");
+		var select = camera.AddComponent<SelectMe>();
 		select.PrevButton = Tex("PrevButton", 0.02f, 0.45f);
 		select.NextButton = Tex("NextButton", 0.93f, 0.45f);
 		select.BuyButn = Tex("BuyButn", 0.44f, 0.05f);
@@ -283,7 +284,7 @@ public static class Scenes
 		select.MoneyPatch = Tex("MoneyPatch", 0.72f, 0.9f);
 		select.Title = Tex("Title", 0.3f, 0.9f);
 		select.HiddenSelector = Tex("HiddenSelector", 0.19f, 0.2f);
-		Transform[] spots = Enumerable.Range(1, 5).Select(i => Obj("Pos" + i, null, -10f * (i - 1), 0f, 0f).transform).ToArray();
+		Transform[] spots = Enumerable.Range(1, 5).Select(i => Obj("Pos" + i, null, -10f * (i - 1), 1f, -10f).transform).ToArray();
 		select.Pos1 = spots[0];
 		select.Pos2 = spots[1];
 		select.Pos3 = spots[2];

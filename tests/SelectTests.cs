@@ -80,8 +80,9 @@ public class SelectTests
 		PlayerPrefs.SetInt("LevelsUnlocked", 3);
 		PlayerPrefs.SetInt("CoinsHave", 250);
 		Assert.Contains("CashText: CASH:250\n", Game.Do("load LevelSelection", "look"));
-		string shown = Game.Do("click NextButton", "click NextButton", "click NextButton", "look");
+		string shown = Game.Do("click NextButton", "click NextButton", "click NextButton", "wait 2", "look");
 		Assert.Contains("picture LevelLock\n", shown);
+		Assert.InRange(GameObject.Find("Main Camera").transform.position.x, -30.5f, -29.5f);
 		Game.Do("click HiddenSelector");
 		Assert.Equal("LevelSelection", Application.loadedLevelName);
 		Game.Do("click Back", "wait 1.5");
@@ -112,8 +113,9 @@ public class SelectTests
 	{
 		Game.Start();
 		PlayerPrefs.SetInt("TotalScore", 1500);
-		string shown = Game.Do("load SelectMe", "click NextButton", "look");
+		string shown = Game.Do("load SelectMe", "click NextButton", "wait 3", "look");
 		Assert.Contains("PriceLable: Cost :$1200\n", shown);
+		Assert.InRange(GameObject.Find("Main Camera").transform.position.x, -10.5f, -9.5f);
 		Assert.Contains("picture Lock\n", shown);
 		Game.Do("click BuyButn");
 		Assert.Equal(300, PlayerPrefs.GetInt("TotalScore"));
