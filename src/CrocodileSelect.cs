@@ -445,10 +445,10 @@ public class CrocodileSelect : MonoBehaviour {
 		Debug.Log("Videos To watch:: " + PlayerPrefs.GetInt(videosKey[PlayerNumber-2]));
 		if(PlayerPrefs.GetInt(videosKey[PlayerNumber-2]) <= 0)
 		{
-			// Edits a fresh copy read from PlayerPrefs; TempCroc is not changed here.
-			char[] temp=PlayerPrefs.GetString(StaticVariables.TotalUnlocked_Croc).ToCharArray();
-			temp[PlayerNumber-1]='1';
-			PlayerPrefs.SetString(StaticVariables.TotalUnlocked_Croc, new string(temp)); 
+			// Refreshes the cached TempCroc from PlayerPrefs, so later unlocks keep this one.
+			TempCroc=PlayerPrefs.GetString(StaticVariables.TotalUnlocked_Croc).ToCharArray();
+			TempCroc[PlayerNumber-1]='1';
+			PlayerPrefs.SetString(StaticVariables.TotalUnlocked_Croc, new string(TempCroc)); 
 			PlayerPrefs.SetInt("StaticVariables.my_ballSelected",PlayerNumber);
 			CheckCrocCount(PlayerNumber); 
 		}

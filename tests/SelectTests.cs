@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -61,6 +62,11 @@ public class SelectTests
 		Assert.Equal("11000", PlayerPrefs.GetString("TotalUnlocked_Croc"));
 		Assert.Contains("picture PlayButton\n", shown);
 		Assert.Equal(5, PlayerPrefs.GetInt("VideoForUpgrade2"));
+
+		Game.Do(new[] { "press CrocodileSelect NextCroc" }.Concat(Enumerable.Repeat("press CrocodileSelect WatchSuccess", 5)).ToArray());
+		Assert.Contains("picture PlayButton\n", Game.Do("look"));
+		Game.Do(new[] { "press CrocodileSelect NextCroc" }.Concat(Enumerable.Repeat("press CrocodileSelect WatchRewardedVideo 4", 10)).ToArray());
+		Assert.Equal("11110", PlayerPrefs.GetString("TotalUnlocked_Croc"));
 	}
 
 	[Fact]
