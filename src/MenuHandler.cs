@@ -160,12 +160,10 @@ public class MenuHandler : MonoBehaviour
 
 	}
 
-	/// <summary>
-	/// MenuShowing is not set here; the store camera position follows only when Start set it to
-	/// "Store".
-	/// </summary>
 	public void TweenStore()
 	{
+		MenuShowing = "Store";
+
 		DeTweenMainMenu();
 		
 		iTween.MoveTo(StorePopup.gameObject,iTween.Hash("y",0,"time",1.9, "delay",0.2,"islocal",true,"easetype","spring"));

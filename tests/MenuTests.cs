@@ -25,6 +25,7 @@ public class MenuTests
 
 		shown = Game.Do("press MenuHandler TweenStore", "wait 3", "look");
 		Assert.Contains("Price1: BUY\n", shown);
+		Assert.True(CameraX() < -7f);
 		shown = Game.Do("press MenuHandler DeTweenStore", "wait 3", "look");
 		Assert.Contains("Price1: BUY (off screen)\n", shown);
 		Assert.Contains("picture PlayButton\n", shown);
