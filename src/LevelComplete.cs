@@ -79,10 +79,10 @@ public class LevelComplete : MonoBehaviour
 		{
 			// The int goes through a string to reach the long the leaderboard call takes.
 			PlayGameServicesHandler.Instance.PushScoreToLeaderBoard(long.Parse(PlayerPrefs.GetInt("TotalScore").ToString()), null);
+			CheckAch_Unlock();
 		}
 		
 
-		CheckAch_Unlock();
 	}
 
 	

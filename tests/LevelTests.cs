@@ -26,6 +26,10 @@ public class LevelTests
 		Assert.Contains("playing biteHigh", Game.Do("key Space 0.1", "look"));
 		Assert.Contains("playing idle", Game.Do("wait 2", "look"));
 
+		GameObject.Find("Woman").transform.rotation = Quaternion.Euler(0f, 0f, 30f);
+		Game.Do("wait 0.1");
+		Assert.Equal(0f, GameObject.Find("Woman").transform.eulerAngles.z);
+
 		Assert.Contains("ScorePop: +100\n", Game.Do("trigger Man Croc", "look"));
 		string hud = Game.Do("wait 0.2", "look");
 		Assert.Contains("CounterText: Kills :1/3\n", hud);
@@ -91,6 +95,9 @@ public class LevelTests
 		Game.Do("press LevelComplete Next_Pressed", "wait 1.5");
 		Assert.Equal("Level15", Application.loadedLevelName);
 		Assert.Equal(15, PlayerPrefs.GetInt("Level"));
+
+		PlayGameServicesHandler.Instance = null;
+		Assert.Contains("BonusScore: ", Game.Do("load LevelComplete", "look"));
 	}
 
 	[Fact]
