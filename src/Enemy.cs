@@ -17,7 +17,7 @@ public class Enemy : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		if(transform.rotation.z >= 20)
+		if(transform.eulerAngles.z >= 20)
 		{
 			transform.localRotation = Quaternion.Euler(0,0,0);
 		}
