@@ -153,8 +153,10 @@ public class TimeManager : MonoBehaviour
 		
 		if(!timerfalse && PlayerPrefs.GetString("HelpShowing") != "true") 
 		{
-		// Counts down at half real time, so a 60 s budget lasts about 120 s of real time.
-		guiTime -=Time.deltaTime / 2;
+		// Counts down at half real time, once a frame on the repaint event, so a 60 s budget lasts
+		// about 120 s of real time.
+		if(Event.current.type == EventType.Repaint)
+			guiTime -=Time.deltaTime / 2;
 		// countDownSeconds stays 0 here, so restSeconds is minus guiTime, and Math.Abs below gives
 		// a positive display.
 		restSeconds = countDownSeconds-guiTime;

@@ -50,6 +50,15 @@ namespace UnityEngine
 		public static Color color;
 	}
 
+	public enum EventType { Repaint }
+
+	/// <summary>The frame's one OnGUI pass stands for Unity's repaint event.</summary>
+	public class Event
+	{
+		public static readonly Event current = new Event();
+		public EventType type = EventType.Repaint;
+	}
+
 	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
 
 	public class AnimationState
