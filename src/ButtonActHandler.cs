@@ -6,10 +6,6 @@ using UnityEngine;
 /// </summary>
 public class ButtonActHandler : MonoBehaviour 
 {
-    public ButtonActHandler()
-    {
-    }
-
 	public void Home_Pressed()
 	{
 		Application.LoadLevel("Menu");
