@@ -51,8 +51,8 @@ public class SelectMe : MonoBehaviour {
 		CurrentnIndex = 1;
 		CheckCrocStatus(CurrentnIndex);
 		// Font size follows screen width, e.g. 1280 * 0.025 = 32.
-		MoneyAvail.fontSize = (int) Mathf.RoundToInt(Screen.width*.025f);
-		PriceLable.fontSize = (int) Mathf.RoundToInt(Screen.width*.030f);
+		MoneyAvail.fontSize = Mathf.RoundToInt(Screen.width*.025f);
+		PriceLable.fontSize = Mathf.RoundToInt(Screen.width*.030f);
 	}
 	private float buildTexPageWidth = 1280;
 	private float buildTexPageHeight = 800;

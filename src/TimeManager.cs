@@ -28,7 +28,7 @@ public class TimeManager : MonoBehaviour
 		ControlFontSize(TimeSkin);
 	    GameM = GameObject.Find("GameManager");
 		TimerText=GameObject.Find("TimerText").GetComponent<GUIText>();
-		TimerText.fontSize = (int) Mathf.RoundToInt(Screen.width*.015f);
+		TimerText.fontSize = Mathf.RoundToInt(Screen.width*.015f);
 	}
 	
 	void Update() 
