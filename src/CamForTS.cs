@@ -35,7 +35,7 @@ public class CamForTS : MonoBehaviour {
 	{
 		Is_Sart = true;
 		// pos is 0-based, so callers pass PlayerNumber-1.
-		camPos = camPos =Truck_CamPos[pos];
+		camPos = Truck_CamPos[pos];
 	}
 
 	void HandCamera()
