@@ -77,8 +77,7 @@ public class LevelComplete : MonoBehaviour
 		}
 		if (PlayGameServicesHandler.Instance)
 		{
-			// The int goes through a string to reach the long the leaderboard call takes.
-			PlayGameServicesHandler.Instance.PushScoreToLeaderBoard(long.Parse(PlayerPrefs.GetInt("TotalScore").ToString()), null);
+			PlayGameServicesHandler.Instance.PushScoreToLeaderBoard(PlayerPrefs.GetInt("TotalScore"), null);
 			CheckAch_Unlock();
 		}
 		
